@@ -1,0 +1,54 @@
+using EasyMobile;
+using UnityEngine.UI;
+using UnityEngine;
+using ES2Types;
+
+public class BadgeUnitsSoldScreen : MonoBehaviour
+{
+    public Stats statsScript;
+    public GameObject badgeActivationAnimation;
+    public GameObject badgeActivationAnimationPlace;
+
+    int statusBadge;
+    public string statusBadgeES2;
+    public int badgeAmount;
+
+    public Sprite ownSpriteReplace;
+    public Sprite productSpriteReplace;
+
+    void Start()
+    {
+        if (ES2.Exists(statusBadgeES2))
+        {
+            statusBadge = ES2.Load<int>(statusBadgeES2);
+        }
+
+        if (statusBadge == 1)
+        {
+            gameObject.GetComponent<Image>().sprite = ownSpriteReplace;
+            gameObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = productSpriteReplace;
+        }
+
+        GetComponentInChildren<Text>().text = badgeAmount.ToString("0");
+    }
+
+    void Update()
+    {
+
+        if (statsScript.screen.totalProduct >= badgeAmount && statusBadge == 0)
+        {
+            statusBadge = 1;
+            statsScript.achievementsEarned++;
+
+            ES2.Save(statsScript.achievementsEarned, statsScript.achievementsEarnedES2);
+            ES2.Save(statusBadge, statusBadgeES2);
+
+            GameObject badgeAnimation = (GameObject)Instantiate(badgeActivationAnimation, badgeActivationAnimationPlace.transform.position, Quaternion.identity);
+            badgeAnimation.transform.parent = badgeActivationAnimationPlace.transform.transform;
+
+            gameObject.GetComponent<Image>().sprite = ownSpriteReplace;
+            gameObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = productSpriteReplace;
+        }
+
+    }
+}
