@@ -59,10 +59,7 @@ public static class Program
         {
             Show(line);
         }
-        else if (words.Length == 2 && PlayScene.lines.TryGetValue(words[0], out line) && Button(line, words[1]))
-        {
-        }
-        else
+        else if (words.Length != 2 || !PlayScene.lines.TryGetValue(words[0], out line) || !Button(line, words[1]))
         {
             Console.WriteLine(help + string.Join(", ", PlayScene.products));
         }

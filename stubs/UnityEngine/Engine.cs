@@ -80,13 +80,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void Call(Component component, string method)
+        // Finds a method by name, public or not, as the engine does, and calls it if the component has it.
+        internal static object Call(Component component, string method)
         {
             MethodInfo info = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (info != null)
-            {
-                info.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
-            }
+            return info == null ? null : info.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
         internal static void Awake(Component component)
@@ -100,9 +98,8 @@ namespace UnityEngine
 
         internal static void StartCoroutine(MonoBehaviour owner, string name)
         {
-            MethodInfo info = owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             Routine routine = new Routine { owner = owner, name = name, frame = frame };
-            routine.body = (IEnumerator)info.Invoke(owner, BindingFlags.DoNotWrapExceptions, null, null, null);
+            routine.body = (IEnumerator)Call(owner, name);
             if (routine.body.MoveNext())
             {
                 routines.Add(routine);

@@ -110,7 +110,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        public const string file = "PlayerPrefs.txt";
+        const string file = "PlayerPrefs.txt";
         static Dictionary<string, string> values;
 
         static Dictionary<string, string> Values()
