@@ -417,7 +417,7 @@ public class GameTests
     {
         money.money = 100000;
         mouse.amount.IncreaseAmount();
-        mouse.storage.ProductAmount = 10;
+        mouse.storage.ProductAmount = 13;
         PlayScene.stats.moneyEarned = 30000;
         Frames(1);
         mouse.truck.SellProduct();
@@ -439,8 +439,9 @@ public class GameTests
         object[] before = state.Select(value => value()).ToArray();
         Load();
         Assert.Equal(before, state.Select(value => value()).ToArray());
+        Assert.Equal(3, mouse.storage.ProductAmount);
         Assert.Equal(1, PlayScene.level.actualLevel);
-        Assert.Equal(10, PlayScene.lines["mouse"].sold.totalProduct);
+        Assert.Equal(10, mouse.sold.totalProduct);
     }
 
     [Fact]
