@@ -54,18 +54,14 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToArray())
             {
-                if (!routine.owner.gameObject.activeInHierarchy)
-                {
-                    routines.Remove(routine);
-                }
-                else if (routine.frame < frame && !routine.body.MoveNext())
+                if (routine.frame < frame && !routine.body.MoveNext())
                 {
                     routines.Remove(routine);
                 }
             }
             foreach (Routine repeat in repeats.ToArray())
             {
-                if (repeat.due <= Time.time && !repeat.owner.gameObject.destroyed)
+                if (repeat.due <= Time.time)
                 {
                     repeat.due += repeat.rate;
                     Call(repeat.owner, repeat.name);
