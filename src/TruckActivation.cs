@@ -20,6 +20,11 @@ public class TruckActivation : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		if(ES2.Exists(storageToReduce.ProductAmountES2 + "OnTruck") && ES2.Load<int>(storageToReduce.ProductAmountES2 + "OnTruck") > 0){
+			storageToMoveInt = ES2.Load<int>(storageToReduce.ProductAmountES2 + "OnTruck");
+			ownSlider.maxValue = SellScript.unitTimeToSellSeconds;
+			StartCoroutine("Sell");
+		}
 	}
 	
 	// Update is called once per frame
@@ -36,6 +41,7 @@ public class TruckActivation : MonoBehaviour {
 			ownSlider.maxValue = SellScript.unitTimeToSellSeconds;			
 			ownProductAmountScript.totalProduct += storageToMoveInt;
 			ES2.Save(ownProductAmountScript.totalProduct, ownProductAmountScript.totalProductES2);
+			ES2.Save(0, storageToReduce.ProductAmountES2 + "OnTruck");
 			isRunning = false;
 
 			DeliveryPriceText.text = "$" + "0";
@@ -55,8 +61,10 @@ public class TruckActivation : MonoBehaviour {
 			buttonProduceLight.GetComponent<Animator>().SetBool("lightActiveGreen", true);
 		}
 
-		float s = storageToReduce.truckcapacityKG/storageToReduce.ProductAmountWeightKg;
-		storageToMoveInt = (int) s;
+		if(isRunning == false){
+			float s = storageToReduce.truckcapacityKG/storageToReduce.ProductAmountWeightKg;
+			storageToMoveInt = (int) s;
+		}
 	}
 
 	public IEnumerator Sell () {
@@ -72,6 +80,7 @@ public class TruckActivation : MonoBehaviour {
 			productsToSellText.text = storageToMoveInt.ToString();
 			storageToReduce.ProductAmount -= storageToMoveInt ;
 			ES2.Save(storageToReduce.ProductAmount, storageToReduce.ProductAmountES2);
+			ES2.Save(storageToMoveInt, storageToReduce.ProductAmountES2 + "OnTruck");
 			ownSlider.maxValue = SellScript.unitTimeToSellSeconds  ;
 			DeliveryPriceText.text = "$" + (SellScript.unitSellPrice  * storageToMoveInt + ((storageToMoveInt/10) * SellScript.unitSellPriceIncreasePercentaje) * SellScript.unitSellPrice * storageToMoveInt ).ToString("00");
 			StartCoroutine("Sell");

@@ -189,6 +189,8 @@ public class GameTests
         mouse.storage.ProductAmount = 12;
         Frames(1);
         mouse.truck.SellProduct();
+        // A truck upgrade while the truck is out changes only the next load.
+        mouse.storage.truckcapacityKG = 7f;
         Frames(1);
         Assert.Equal("10", Shown(mouse, "TruckUnits"));
         Assert.Equal("$20", Shown(mouse, "DeliveryPrice"));
@@ -199,6 +201,16 @@ public class GameTests
         Assert.Equal(20.2f, ES2.Load<float>("moneyEarned"), 4);
         Assert.Equal(10, ES2.Load<int>("mouseSold"));
         Assert.Equal("$0", Shown(mouse, "DeliveryPrice"));
+        // A truck still out when the game closes delivers after the next start.
+        mouse.storage.ProductAmount = 14;
+        Frames(1);
+        mouse.truck.SellProduct();
+        Wait(2);
+        Load();
+        Wait(6);
+        Assert.Equal(0, mouse.storage.ProductAmount);
+        Assert.Equal(58.48f, money.money, 4);
+        Assert.Equal(24, mouse.sold.totalProduct);
     }
 
     [Fact]
