@@ -44,7 +44,7 @@ public class BadgeUnitsSoldPc : MonoBehaviour
             ES2.Save(statusBadge, statusBadgeES2);
 
             GameObject badgeAnimation = (GameObject)Instantiate(badgeActivationAnimation, badgeActivationAnimationPlace.transform.position, Quaternion.identity);
-            badgeAnimation.transform.parent = badgeActivationAnimationPlace.transform.transform;
+            badgeAnimation.transform.parent = badgeActivationAnimationPlace.transform;
 
             gameObject.GetComponent<Image>().sprite = ownSpriteReplace;
             gameObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = productSpriteReplace;

@@ -47,7 +47,7 @@ public class BadgeUnitsSoldSpeakers : MonoBehaviour
             ES2.Save(statusBadge, statusBadgeES2);
 
             GameObject badgeAnimation = (GameObject)Instantiate(badgeActivationAnimation, badgeActivationAnimationPlace.transform.position, Quaternion.identity);
-            badgeAnimation.transform.parent = badgeActivationAnimationPlace.transform.transform;
+            badgeAnimation.transform.parent = badgeActivationAnimationPlace.transform;
 
             ownSprite.sprite = ownSpriteReplace;
             productSprite.sprite = productSpriteReplace;

@@ -234,7 +234,7 @@ public class AttributesStorageCapacityIncrease : MonoBehaviour
             newBasePrice = newBasePrice * 1.15f;
             ES2.Save(newBasePrice, newBasePriceES2);
 
-            StorageScript.storageCapacityKg = StorageScript.storageCapacityKg + ((StorageScript.storageCapacityKg * 5 / 100));
+            StorageScript.storageCapacityKg = StorageScript.storageCapacityKg + (StorageScript.storageCapacityKg * 5 / 100);
             ES2.Save(StorageScript.storageCapacityKg, StorageScript.storageCapacityKg_ES2);
 
 

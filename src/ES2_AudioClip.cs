@@ -9,7 +9,7 @@ using System.ComponentModel;
 [EditorBrowsable(EditorBrowsableState.Never)]
 public sealed class ES2_AudioClip : ES2Type
 {
-	public ES2_AudioClip() : base(typeof(UnityEngine.AudioClip)) { key = (byte)25; }
+	public ES2_AudioClip() : base(typeof(UnityEngine.AudioClip)) { key = 25; }
 	public override void Write(object data, ES2Writer writer)
 	{
 		UnityEngine.AudioClip audio = (UnityEngine.AudioClip)data;

@@ -9,7 +9,7 @@ using System.ComponentModel;
 [EditorBrowsable(EditorBrowsableState.Never)]
 public sealed class ES2_Sprite : ES2Type
 {
-	public ES2_Sprite() : base(typeof(UnityEngine.Sprite)) { key = (byte)31; }
+	public ES2_Sprite() : base(typeof(UnityEngine.Sprite)) { key = 31; }
 	public override void Write(object data, ES2Writer writer)
 	{
 		UnityEngine.Sprite sprite = (UnityEngine.Sprite)data;

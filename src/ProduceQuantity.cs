@@ -24,7 +24,7 @@ public class ProduceQuantity : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {
-        ownSlider.maxValue = 1 * productTimeSeconds;
+        ownSlider.maxValue = productTimeSeconds;
         ownSlider.value = 0;
     }
 	
@@ -66,7 +66,7 @@ public class ProduceQuantity : MonoBehaviour {
     public void BuyProduct()
     {
         if (!isRunning && amountToProduce.amount >= 1
-            && quantity.storageCapacityKg > quantity.ProductAmountKg + (quantity.ProductAmountWeightKg))
+            && quantity.storageCapacityKg > quantity.ProductAmountKg + quantity.ProductAmountWeightKg)
         {
             ownSlider.maxValue = productTimeSeconds;
             StartCoroutine("Produce");

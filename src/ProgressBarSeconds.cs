@@ -13,8 +13,7 @@ public class ProgressBarSeconds : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float s = ownSlider.maxValue - ownSlider.value;
-		ownText.text = s.ToString("0.0")+ "s";
+		ownText.text = (ownSlider.maxValue - ownSlider.value).ToString("0.0")+ "s";
 		
 	}
 

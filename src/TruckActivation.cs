@@ -44,7 +44,7 @@ public class TruckActivation : MonoBehaviour {
 			ES2.Save(0, storageToReduce.ProductAmountES2 + "OnTruck");
 			isRunning = false;
 
-			DeliveryPriceText.text = "$" + "0";
+			DeliveryPriceText.text = "$0";
 		} 
 
 
@@ -62,15 +62,14 @@ public class TruckActivation : MonoBehaviour {
 		}
 
 		if(isRunning == false){
-			float s = storageToReduce.truckcapacityKG/storageToReduce.ProductAmountWeightKg;
-			storageToMoveInt = (int) s;
+			storageToMoveInt = (int)(storageToReduce.truckcapacityKG/storageToReduce.ProductAmountWeightKg);
 		}
 	}
 
 	public IEnumerator Sell () {
 		while (ownSlider.value < ownSlider.maxValue ) {
 			isRunning = true;
-			ownSlider.value += Time.deltaTime *1.0f;
+			ownSlider.value += Time.deltaTime;
 			yield return null;
 		}
 	}
